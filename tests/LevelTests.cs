@@ -126,6 +126,7 @@ public class LevelTests : Play {
 		Assert.Equal(5, Drawn("Star", 1));
 		Assert.Equal(31, Drawn("Star", 0.15f));
 		Assert.Equal(new[] { 18, 18 }, GUI.drawn.Where(d => d.text == "Star").GroupBy(d => d.position.y).Select(row => row.Count()));
+		Assert.Equal(18, GUI.drawn.Where(d => d.text == "Star").Select(d => d.position.x).Distinct().Count());
 		Input.Hold("Escape");
 		Frames(1);
 		Assert.Equal("Menu", Application.loadedLevelName);
