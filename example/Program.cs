@@ -93,21 +93,24 @@ public static class Program {
 	
 	private static string Describe (GameObject o) {
 		List<string> parts = new List<string> { o.name + " at " + o.transform.position };
-		if(o.GetComponent<Renderer>())
+		Material material = o.GetComponent<Renderer>() ? o.GetComponent<Renderer>().material : null;
+		if(material)
 		{
-			parts.Add("material " + o.GetComponent<Renderer>().material.name + " " + o.GetComponent<Renderer>().material.color + " tiled " + o.GetComponent<Renderer>().material.mainTextureScale);
+			parts.Add("material " + material.name + " " + material.color + " tiled " + material.mainTextureScale);
 		}
 		if(o.GetComponent<GUIText>())
 		{
 			parts.Add("text " + o.GetComponent<GUIText>().material.color);
 		}
-		if(o.GetComponent<AudioSource>())
+		AudioSource sound = o.GetComponent<AudioSource>();
+		if(sound)
 		{
-			parts.Add("sound " + (o.GetComponent<AudioSource>().isPlaying ? "playing" : "stopped"));
+			parts.Add("sound " + (sound.isPlaying ? "playing" : "stopped"));
 		}
-		if(o.GetComponent<ParticleSystem>())
+		ParticleSystem particles = o.GetComponent<ParticleSystem>();
+		if(particles)
 		{
-			parts.Add("particles " + (o.GetComponent<ParticleSystem>().isPlaying ? "playing" : "stopped"));
+			parts.Add("particles " + (particles.isPlaying ? "playing" : "stopped"));
 		}
 		if(o.GetComponent<Rigidbody>())
 		{

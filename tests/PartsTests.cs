@@ -17,11 +17,12 @@ public class PartsTests : Play {
 		Assert.Same(Get<SpawnPoint>("Checkpoint"), Get<Manager>("Manager")._currentSpawn);
 		Move("Player", 0, 1, 0);
 		Frames(1);
+		TextWriter standardOutput = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		Move("Player", 20, 1, 10);
 		Frames(1);
-		Console.SetOut(new StreamWriter(Console.OpenStandardOutput()) { AutoFlush = true });
+		Console.SetOut(standardOutput);
 		Assert.Equal("", output.ToString());
 	}
 	
