@@ -21,6 +21,11 @@ public class WinTrigger : MonoBehaviour {
 	}
 	
 	private void Update () {
+		// The fade takes three seconds to reach full opacity once the level is won.
+		if(_end && _fadeTimer < 1)
+		{
+			_fadeTimer += (Time.deltaTime / 3);
+		}
 	}
 	
 	private void OnTriggerEnter ( Collider collider ) {
@@ -57,13 +62,6 @@ public class WinTrigger : MonoBehaviour {
 	private void OnGUI () {
 		if(_end)
 		{	
-			// The fade takes about three seconds to reach full opacity; it is advanced in OnGUI,
-			// so its speed also depends on how often OnGUI runs.
-			if(_fadeTimer < 1)
-			{
-				_fadeTimer += (Time.deltaTime / 3);
-			}
-			
 			
 			GUI.color = new Color(0,0,0,_fadeTimer);
 			GUI.DrawTexture(new Rect(0,0, Screen.width, Screen.height), _fadeTex);
