@@ -69,7 +69,7 @@ public class Sun : MonoBehaviour {
 		{
 			// Maps speed onto the bar; for example with 0.2 to 1.5, a speed of 0.85 gives half
 			// width.
-			float barWidth = (float)(_speed - _minSpeed) / (float)(_maxSpeed - _minSpeed);
+			float barWidth = (_speed - _minSpeed) / (_maxSpeed - _minSpeed);
 			Rect pos = new Rect(Screen.width - 225,25,200,20);
 			
 			GUI.DrawTexture(new Rect(pos.x - 4, pos.y - 4,pos.width + 8,pos.height + 8),_speedBg);
@@ -85,16 +85,16 @@ public class Sun : MonoBehaviour {
 			{
 				// The step shrinks near the ends of the arc: 0.36 at the middle of the arc, 0.01
 				// at 0.15 or 0.85, so the sun slows before it turns.
-				float tmp = 0.36f - Mathf.Abs(_time - 0.5f);
+				float step = 0.36f - Mathf.Abs(_time - 0.5f);
 				if(!_firstLevel)
 				{
 					if(_dirSwitch)
 					{
-						_time -= Time.deltaTime * _speed * tmp;
+						_time -= Time.deltaTime * _speed * step;
 					}
 					else
 					{
-						_time += Time.deltaTime * _speed * tmp;
+						_time += Time.deltaTime * _speed * step;
 					}
 				}
 				else
