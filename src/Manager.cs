@@ -54,7 +54,7 @@ public class Manager : MonoBehaviour {
 		{
 			// Shows minutes and seconds as "MM.SS", both truncated; for example 125.7 seconds
 			// shows as "02.05".
-			string formatTime = string.Format("{0:00}.{1:00}",Mathf.FloorToInt(Mathf.FloorToInt(_levelTimer)/60),Mathf.FloorToInt(Mathf.FloorToInt(_levelTimer)%60));
+			string formatTime = string.Format("{0:00}.{1:00}",Mathf.FloorToInt(_levelTimer)/60,Mathf.FloorToInt(_levelTimer)%60);
 			GUI.Label(new Rect(25, Screen.height - 35, 100, 100), formatTime, _timerStyle);	
 		}
 	}

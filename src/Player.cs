@@ -58,7 +58,7 @@ public class Player : MonoBehaviour {
 		if(!_immune)
 		{
 			// Fraction of health remaining; for example 40 of 100 draws an 80 pixel bar.
-			float barWidth = (float)_hp / (float)_maxHp;
+			float barWidth = (float)_hp / _maxHp;
 			Rect pos = new Rect(25,25,200,20);
 			
 			GUI.DrawTexture(new Rect(pos.x - 4, pos.y - 4,pos.width + 8,pos.height + 8),_hpBg);
